@@ -1,0 +1,116 @@
+using System.Web;
+using IxreFen.Models;
+using SixLabors.Fonts;
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.Drawing.Processing;
+using SixLabors.ImageSharp.Formats.Jpeg;
+using SixLabors.ImageSharp.PixelFormats;
+using SixLabors.ImageSharp.Processing;
+
+namespace IxreFen.Services
+{
+    public class PosterGeneratorService : IPosterGeneratorService
+    {
+        public byte[] CreatePoster(PosterAsset posterAsset)
+        {
+            using var background = Image.Load<Rgba32>(posterAsset.Background);
+            using var overlay    = Image.Load<Rgba32>(posterAsset.Soles);
+            DrawImage(background, overlay);
+
+            using var overlay1   = Image.Load<Rgba32>(posterAsset.Badge1);
+            DrawImage2(background, overlay1);
+
+            using var overlay2   = Image.Load<Rgba32>(posterAsset.Badge2);
+            DrawImage3(background, overlay2);
+
+            using var overlay3   = Image.Load<Rgba32>(posterAsset.Badge3);
+            DrawImage4(background, overlay3);
+            
+            try
+            {
+                // Load font from memory
+                var font          = new Font( new FontCollection().Add(new MemoryStream(posterAsset.Fonts)), 40);
+
+                var textColorGreen = Rgba32.ParseHex("#349245");
+                var textColorBlack = Rgba32.ParseHex("#010101");
+            
+                DrawHeadText(posterAsset, background , font , textColorGreen , textColorBlack );
+            }
+            catch (Exception)
+            {
+            }
+
+            using var ms = new MemoryStream();
+            background.SaveAsJpeg(ms);
+            return ms.ToArray();
+        }
+
+        private static void DrawHeadText(PosterAsset posterAsset, Image<Rgba32> background, Font font40, SixLabors.ImageSharp.PixelFormats.Rgba32 textColorGreen, SixLabors.ImageSharp.PixelFormats.Rgba32 textColorBlack)
+        {
+            var nameText  = posterAsset.UserState.NickName + " ";
+            var stepsText = $"ก้าวมาแล้วกว่า {posterAsset.UserState.Steps} วัน";
+
+            var measure = TextMeasurer.MeasureSize(nameText,
+                new TextOptions(font40));
+
+            var posNameX = 450;
+            var posY     = 100;
+            var nameWidth = measure.Width;
+            var posStepX = posNameX + nameWidth;
+            var posStepY = posY;
+            
+            // Draw text on image
+            var position1 = new PointF(posNameX, posY); // X, Y position
+            var position2 = new PointF(posStepX, posStepY ); 
+
+            background.Mutate(x => x.DrawText(
+                nameText,
+                font40,
+                textColorGreen,
+                position1));
+            
+            background.Mutate(x => x.DrawText(
+                stepsText,
+                font40,
+                textColorBlack,
+                position2));
+        }
+
+        private static void DrawImage(Image<Rgba32> background , Image<Rgba32> overlay)
+        {
+            var posX = 0;
+            var posY = 250;
+
+            
+            // Overlay the second image
+            background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
+        }
+        
+        private static void DrawImage2(Image<Rgba32> background , Image<Rgba32> overlay)
+        {
+            var posX = 60;
+            var posY = 1320;
+            
+            // Overlay the second image
+            background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
+        }
+        
+        private static void DrawImage3(Image<Rgba32> background , Image<Rgba32> overlay)
+        {
+            var posX = 390;
+            var posY = 1320;
+            
+            // Overlay the second image
+            background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
+        }
+        
+        private static void DrawImage4(Image<Rgba32> background , Image<Rgba32> overlay)
+        {
+            var posX = 720;
+            var posY = 1320;
+            
+            // Overlay the second image
+            background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
+        }
+    }
+}
