@@ -129,7 +129,7 @@ namespace IxreFen.Pages
                 }));
                 stack.CloseComponent();
 
-                foreach (var item in UserState.SelectedBoostBadges)
+                foreach (var item in UserState.SelectedBoostBadges ?? Array.Empty<BoostBadge>())
                 {
                     stack.OpenComponent<MudPaper>(70);
                     stack.AddComponentParameter(71, "Elevation", 0);

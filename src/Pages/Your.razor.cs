@@ -49,7 +49,7 @@ public partial class Your : Journey
             x => x.Contains(value, StringComparison.InvariantCultureIgnoreCase));
     }
 
-    private async Task<IEnumerable<string>> SearchProvince(string value)
+    private async Task<IEnumerable<string>> SearchProvince(string value, CancellationToken token)
     {
         await Task.Delay(5);
 

@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
-using static IxreFen.References;
+using IxreFen.References;
 
 namespace IxreFen.Pages
 {

@@ -18,7 +18,7 @@ namespace IxreFen.Layout
                     H5      = new H5      { FontFamily = new[] { "Prompt", "sans-serif" } },
                     H6      = new H6      { FontFamily = new[] { "Prompt", "sans-serif" } },
                 },
-                Palette = new Palette
+                PaletteLight = new PaletteLight
                 {
                     Primary         = "#9E9E9E",      // สีเทาหมอก
                     PrimaryLighten  = "#BDBDBD",

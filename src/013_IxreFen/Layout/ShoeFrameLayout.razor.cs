@@ -19,7 +19,7 @@ namespace IxreFen.Layout
                     H6 = new H6 { FontFamily = new[] { "Prompt", "sans-serif" } },
                 },
 
-                Palette = new Palette
+                PaletteLight = new PaletteLight
                 {
                     Primary         = "#9E9E9E", // สีเทาหมอก
                     PrimaryLighten  = "#BDBDBD",

@@ -63,7 +63,7 @@ public class BlueLayout : LayoutComponentBase
                     FontFamily = new[] { "Prompt", "sans-serif" }
                 },
             },
-            Palette = new Palette()
+            PaletteLight = new PaletteLight()
             {
                 Primary = "#9E9E9E",
                 PrimaryLighten = "#BDBDBD",

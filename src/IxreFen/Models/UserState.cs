@@ -9,7 +9,7 @@ namespace IxreFen.Models
     public class UserState
     {
         public int CurrentStageIndex { get; set; }
-        public DateTime DateTimeStamp { get; set; }
+        public DateTime DateTimeStamp { get; set; } = DateTime.UtcNow;
         public string NickName { get; set; }
         public int? Age { get; set; }
         public Gender? Gender { get; set; }
@@ -24,7 +24,7 @@ namespace IxreFen.Models
         public string Clothing { get; set; } = "pants";
         public double SastifyScore { get; set; } = 5;
         public string Exclamation { get; set; } = string.Empty;
-        public List<Survey> Surveys { get; set; }
+        public List<Survey> Surveys { get; set; } = SurveyQuestions.GetSurveyList();
         public string SharedStory { get; set; } = string.Empty;
         public string Appriciate { get; set; } = string.Empty;
         public int Steps { get; set; }

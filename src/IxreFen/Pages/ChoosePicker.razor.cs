@@ -65,11 +65,11 @@ public class ChoosePicker : Journey
                 grid.CloseRegion();
 
                 grid.OpenRegion(1);
-                RenderChoice(grid, "/images/gimmick/finger.png", " นิ้ว...เพื่อน", Picker.Lookchin);
+                RenderChoice(grid, "/images/gimmick/finger.png", " นิ้ว...เพื่อน", Picker.Finger);
                 grid.CloseRegion();
 
                 grid.OpenRegion(2);
-                RenderChoice(grid, "/images/gimmick/rock.png", "ก้อนหินจิ๋ว", Picker.Lookchin);
+                RenderChoice(grid, "/images/gimmick/rock.png", "ก้อนหินจิ๋ว", Picker.Rock);
                 grid.CloseRegion();
             }));
             stack.CloseComponent();
