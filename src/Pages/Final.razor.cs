@@ -21,6 +21,7 @@ namespace IxreFen.Pages
         [Inject] private HttpClient Http { get; set; }
         private string url;
         private string posterBase64;
+        private bool longPressReady;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -240,11 +241,12 @@ namespace IxreFen.Pages
         {
             await base.OnAfterRenderAsync(firstRender);
 
-            if (firstRender)
+            if (!longPressReady)
 
             {
                 if (!string.IsNullOrWhiteSpace(posterBase64))
                 {
+                    longPressReady = true;
                     await JSRuntime.InvokeVoidAsync("setupLongPressToSaveImage", "img-result", posterBase64);
                 }
             }

@@ -40,22 +40,39 @@ public class DataPageTests : JourneyTestContext
     public void SurveysScoreTheAnswersAndPickASoleOfTheRank(string kindAnswer, string harshAnswer, string rank)
     {
         int[] kind = { 0, 1, 3, 7, 8, 9, 12, 14, 15 };
+
+        var saved = AnswerSurveys(question => kind.Contains(question) ? kindAnswer : harshAnswer);
+
+        Assert.Equal(rank == "High" ? 5 : 1, saved.SelfCompassionScore);
+        Assert.Equal(rank, saved.Soles.Rank);
+        Assert.False(string.IsNullOrEmpty(saved.SubScale));
+    }
+
+    [Theory]
+    [InlineData(new[] { 1, 9, 15 }, "Mindfulness")]
+    [InlineData(new[] { 4, 13 }, "Isolation")]
+    [InlineData(new[] { 5, 10, 16 }, "Over-Identification")]
+    public void SurveysSaveTheSubScaleOfTheGroupAnsweredMost(int[] group, string subScale)
+    {
+        var saved = AnswerSurveys(question => group.Contains(question) ? "เกือบตลอดเวลา" : "บางครั้ง");
+
+        Assert.Equal(subScale, saved.SubScale);
+    }
+
+    private UserState AnswerSurveys(Func<int, string> answerTo)
+    {
         var page = Open<Surveys>("/surveys", new UserState { CurrentStageIndex = 14 });
 
         for (int question = 0; question < 17; question++)
         {
             Assert.DoesNotContain(page.FindAll("button"), b => b.TextContent.Contains("ไปต่อ"));
             page.WaitForAssertion(() => Assert.Contains($"{question + 1}/17", page.Markup));
-            var answer = kind.Contains(question) ? kindAnswer : harshAnswer;
-            page.FindAll(".mud-carousel-item button").Last(b => b.TextContent.Trim() == answer).Click();
+            page.FindAll(".mud-carousel-item button").Last(b => b.TextContent.Trim() == answerTo(question)).Click();
         }
         page.WaitForAssertion(() => Assert.Contains(page.FindAll("button"), b => b.TextContent.Contains("ไปต่อ")));
         page.FindAll("button").Single(b => b.TextContent.Contains("ไปต่อ")).Click();
 
         WaitForRoute("/soles");
-        var saved = Saved();
-        Assert.Equal(rank == "High" ? 5 : 1, saved.SelfCompassionScore);
-        Assert.Equal(rank, saved.Soles.Rank);
-        Assert.False(string.IsNullOrEmpty(saved.SubScale));
+        return Saved();
     }
 }

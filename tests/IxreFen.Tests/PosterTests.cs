@@ -104,6 +104,20 @@ public class PosterTests : JourneyTestContext
     }
 
     [Fact]
+    public void FinalSetsUpTheLongPressSaveOnceThePosterHasLoaded()
+    {
+        var poster = Png(10, 20, "#FF0000");
+        Services.AddScoped(_ => new HttpClient(new CardServiceHandler(request => new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(poster) })));
+        var page = Open<Final>("/final", new UserState { CurrentStageIndex = 19, Soles = Soles.SoleList[0], CardImageUrl = "http://localhost:5080/cards/1.jpg" });
+
+        page.WaitForAssertion(() => Assert.NotEmpty(JSInterop.Invocations["setupLongPressToSaveImage"]));
+        page.Render();
+        var setup = Assert.Single(JSInterop.Invocations["setupLongPressToSaveImage"]);
+        Assert.Equal(new object[] { "img-result", "data:image/jpeg;base64," + Convert.ToBase64String(poster) }, setup.Arguments);
+        Assert.NotNull(page.Find("img#img-result"));
+    }
+
+    [Fact]
     public void TrackDataFlattensAFinishedJourney()
     {
         var state = new UserState { NickName = "มิว", Soles = Soles.SoleList[6], SelectedBoostBadges = BoostBadgeExtensions.BoostBadgeList.Take(3).ToArray() };

@@ -60,9 +60,9 @@ public partial class Surveys : Journey
             (Name: "Self-Kindness",Value: selfKindness ),
             (Name: "Self-Judgement",Value: selfJudgement ),
             (Name: "Common Humanity",Value: commonHumanity ),
-            (Name: "Isolation",Value: mindfulness ),
-            (Name: "Mindfulness",Value: time ),
-            (Name: "Over-Identification",Value: isolation ),};
+            (Name: "Isolation",Value: isolation ),
+            (Name: "Mindfulness",Value: mindfulness ),
+            (Name: "Over-Identification",Value: time ),};
         return groupState.FirstOrDefault(x => x.Value == groupState.Max(b => b.Value));
     }
 
