@@ -55,7 +55,7 @@ namespace IxreFen.Components
         private string GetPath()
         {
             Uri uri = new(NavigationManager.Uri);
-            return uri.PathAndQuery;
+            return uri.AbsolutePath;
         }
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
