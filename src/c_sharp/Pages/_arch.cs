@@ -1,5 +1,0 @@
-using Microsoft.AspNetCore.Components;
-using IxreFen.Components;
-using IxreFen.Layout;
-
-namespace IxreFen.Pages;
