@@ -1,7 +1,7 @@
 using IxreFen.Layout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Microsoft.AspNetCore.Components.CompilerServices;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 
 namespace IxreFen.Pages
@@ -10,58 +10,58 @@ namespace IxreFen.Pages
     [Route("/flip")]
     public class Flip : IxreFen.Components.Journey
     {
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.AddMarkupContent(0, "<style>\r\n    .behind{\r\n        z-index: -1 !important;\r\n        bottom: -50px !important;\r\n    }\r\n</style>\r\n\r\n\r\n");
-            __builder.OpenComponent<MudStack>(1);
-            __builder.AddComponentParameter(2, "Class", "element-clickable align-self-center");
-            __builder.AddAttribute(3, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.AddMarkupContent(0, "<style>\r\n    .behind{\r\n        z-index: -1 !important;\r\n        bottom: -50px !important;\r\n    }\r\n</style>\r\n\r\n\r\n");
+            builder.OpenComponent<MudStack>(1);
+            builder.AddComponentParameter(2, "Class", "element-clickable align-self-center");
+            builder.AddAttribute(3, "ChildContent", (RenderFragment)(stack =>
             {
-                __builder2.OpenComponent<MudText>(4);
-                __builder2.AddComponentParameter(5, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(6, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddAttribute(7, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.OpenComponent<MudText>(4);
+                stack.AddComponentParameter(5, "Typo", Typo.body1);
+                stack.AddComponentParameter(6, "Align", Align.Center);
+                stack.AddAttribute(7, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(8, "\r\n        รอยเท้าคือหลักฐาน <br>\r\n        ว่าเธอได้ย่ำก้าวและใช้ชีวิต\r\n    ");
+                    text.AddMarkupContent(8, "\r\n        รอยเท้าคือหลักฐาน <br>\r\n        ว่าเธอได้ย่ำก้าวและใช้ชีวิต\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(9, "\r\n\r\n    ");
-                __builder2.OpenComponent<MudText>(10);
-                __builder2.AddComponentParameter(11, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(12, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddComponentParameter(13, "Class", "pt-8");
-                __builder2.AddAttribute(14, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(9, "\r\n\r\n    ");
+                stack.OpenComponent<MudText>(10);
+                stack.AddComponentParameter(11, "Typo", Typo.body1);
+                stack.AddComponentParameter(12, "Align", Align.Center);
+                stack.AddComponentParameter(13, "Class", "pt-8");
+                stack.AddAttribute(14, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(15, "\r\n        และนี่คื้อออ... <br>\r\n        ร่องรอยใต้รองเท้า <br>\r\n        ในแบบฉบับของเธอ :)\r\n    ");
+                    text.AddMarkupContent(15, "\r\n        และนี่คื้อออ... <br>\r\n        ร่องรอยใต้รองเท้า <br>\r\n        ในแบบฉบับของเธอ :)\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(16, "\r\n\r\n    ");
-                __builder2.OpenComponent<MudButton>(17);
-                __builder2.AddComponentParameter(18, "Variant", RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                __builder2.AddComponentParameter(19, "Color", RuntimeHelpers.TypeCheck<MudBlazor.Color>(MudBlazor.Color.Secondary));
-                __builder2.AddComponentParameter(20, "Class", "align-self-center rounded-xl mt-8");
-                __builder2.AddComponentParameter(21, "Size", RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Large));
-                __builder2.AddComponentParameter(22, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, GoToNextStepAsync));
-                __builder2.AddAttribute(23, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(16, "\r\n\r\n    ");
+                stack.OpenComponent<MudButton>(17);
+                stack.AddComponentParameter(18, "Variant", Variant.Filled);
+                stack.AddComponentParameter(19, "Color", Color.Secondary);
+                stack.AddComponentParameter(20, "Class", "align-self-center rounded-xl mt-8");
+                stack.AddComponentParameter(21, "Size", Size.Large);
+                stack.AddComponentParameter(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, GoToNextStepAsync));
+                stack.AddAttribute(23, "ChildContent", (RenderFragment)(button =>
                 {
-                    __builder3.AddMarkupContent(24, "\r\n        พลิกดูใต้เท้า\r\n    ");
+                    button.AddMarkupContent(24, "\r\n        พลิกดูใต้เท้า\r\n    ");
                 }));
-                __builder2.CloseComponent();
+                stack.CloseComponent();
             }));
-            __builder.CloseComponent();
-            __builder.AddMarkupContent(25, "\r\n\r\n");
-            __builder.OpenComponent<MudStack>(26);
-            __builder.AddComponentParameter(27, "Class", "mud-bottom mb-8 behind");
-            __builder.AddComponentParameter(28, "Style", "");
-            __builder.AddAttribute(29, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.CloseComponent();
+            builder.AddMarkupContent(25, "\r\n\r\n");
+            builder.OpenComponent<MudStack>(26);
+            builder.AddComponentParameter(27, "Class", "mud-bottom mb-8 behind");
+            builder.AddComponentParameter(28, "Style", "");
+            builder.AddAttribute(29, "ChildContent", (RenderFragment)(stack =>
             {
-                __builder2.OpenComponent<MudImage>(30);
-                __builder2.AddComponentParameter(31, "Src", "/images/feetup-3.png");
-                __builder2.AddComponentParameter(32, "Alt", "Placeholder");
-                __builder2.AddComponentParameter(33, "Style", "width: 130%; max-width: 500px; align-self: center; z-index: 0;");
-                __builder2.CloseComponent();
+                stack.OpenComponent<MudImage>(30);
+                stack.AddComponentParameter(31, "Src", "/images/feetup-3.png");
+                stack.AddComponentParameter(32, "Alt", "Placeholder");
+                stack.AddComponentParameter(33, "Style", "width: 130%; max-width: 500px; align-self: center; z-index: 0;");
+                stack.CloseComponent();
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
         }
     }
 }

@@ -1,7 +1,7 @@
 using IxreFen.Layout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Microsoft.AspNetCore.Components.CompilerServices;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using System;
 using System.Threading.Tasks;
@@ -13,47 +13,47 @@ namespace IxreFen.Pages
     {
         private string ImageUrl;
 
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenComponent<MudStack>(0);
-            __builder.AddComponentParameter(1, "Class", "element-clickable");
-            __builder.AddComponentParameter(2, "Style", "height: 70vh;");
-            __builder.AddComponentParameter(3, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, NextItemAsync));
-            __builder.AddAttribute(4, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.OpenComponent<MudStack>(0);
+            builder.AddComponentParameter(1, "Class", "element-clickable");
+            builder.AddComponentParameter(2, "Style", "height: 70vh;");
+            builder.AddComponentParameter(3, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, NextItemAsync));
+            builder.AddAttribute(4, "ChildContent", (RenderFragment)(stack =>
             {
-                __builder2.OpenComponent<MudText>(5);
-                __builder2.AddComponentParameter(6, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(7, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddAttribute(8, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.OpenComponent<MudText>(5);
+                stack.AddComponentParameter(6, "Typo", Typo.body1);
+                stack.AddComponentParameter(7, "Align", Align.Center);
+                stack.AddAttribute(8, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(9, "\r\n        พยายามมาได้ดีขนาดนี้\r\n    ");
+                    text.AddMarkupContent(9, "\r\n        พยายามมาได้ดีขนาดนี้\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(10, "\r\n    ");
-                __builder2.OpenComponent<MudText>(11);
-                __builder2.AddComponentParameter(12, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(13, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddAttribute(14, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(10, "\r\n    ");
+                stack.OpenComponent<MudText>(11);
+                stack.AddComponentParameter(12, "Typo", Typo.body1);
+                stack.AddComponentParameter(13, "Align", Align.Center);
+                stack.AddAttribute(14, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(15, "\r\n        จะเหนื่อยบ้างก็ไม่เห็นแปลก\r\n    ");
+                    text.AddMarkupContent(15, "\r\n        จะเหนื่อยบ้างก็ไม่เห็นแปลก\r\n    ");
                 }));
-                __builder2.CloseComponent();
+                stack.CloseComponent();
             }));
-            __builder.CloseComponent();
-            __builder.AddMarkupContent(16, "\r\n\r\n");
-            __builder.OpenComponent<MudStack>(17);
-            __builder.AddComponentParameter(18, "Class", "mud-bottom mb-8 element-clickable");
-            __builder.AddComponentParameter(19, "Style", "bottom: -70px !important;");
-            __builder.AddComponentParameter(20, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, NextItemAsync));
-            __builder.AddAttribute(21, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.CloseComponent();
+            builder.AddMarkupContent(16, "\r\n\r\n");
+            builder.OpenComponent<MudStack>(17);
+            builder.AddComponentParameter(18, "Class", "mud-bottom mb-8 element-clickable");
+            builder.AddComponentParameter(19, "Style", "bottom: -70px !important;");
+            builder.AddComponentParameter(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, NextItemAsync));
+            builder.AddAttribute(21, "ChildContent", (RenderFragment)(stack =>
             {
-                __builder2.OpenComponent<MudImage>(22);
-                __builder2.AddComponentParameter(23, "Src", RuntimeHelpers.TypeCheck<string>(this.ImageUrl));
-                __builder2.AddComponentParameter(24, "Alt", "Placeholder");
-                __builder2.AddComponentParameter(25, "Style", "width: 130%; max-width: 480px; align-self: center;");
-                __builder2.CloseComponent();
+                stack.OpenComponent<MudImage>(22);
+                stack.AddComponentParameter(23, "Src", this.ImageUrl);
+                stack.AddComponentParameter(24, "Alt", "Placeholder");
+                stack.AddComponentParameter(25, "Style", "width: 130%; max-width: 480px; align-self: center;");
+                stack.CloseComponent();
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
         }
         protected override async Task OnInitializedAsync()
         {

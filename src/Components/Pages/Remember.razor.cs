@@ -1,7 +1,7 @@
 using IxreFen.Layout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Microsoft.AspNetCore.Components.CompilerServices;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using System;
 using System.Threading.Tasks;
@@ -12,57 +12,57 @@ namespace IxreFen.Pages
     [Route("/remember")]
     public class Remember : IxreFen.Components.Journey
     {
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenComponent<MudStack>(0);
-            __builder.AddComponentParameter(1, "Class", "pt-16 element-clickable");
-            __builder.AddComponentParameter(2, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, NextItemAsync));
-            __builder.AddAttribute(3, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.OpenComponent<MudStack>(0);
+            builder.AddComponentParameter(1, "Class", "pt-16 element-clickable");
+            builder.AddComponentParameter(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, NextItemAsync));
+            builder.AddAttribute(3, "ChildContent", (RenderFragment)(stack =>
             {
-                __builder2.OpenComponent<MudText>(4);
-                __builder2.AddComponentParameter(5, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(6, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddAttribute(7, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.OpenComponent<MudText>(4);
+                stack.AddComponentParameter(5, "Typo", Typo.body1);
+                stack.AddComponentParameter(6, "Align", Align.Center);
+                stack.AddAttribute(7, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(8, "\r\n        ว่าแต่...แกจำได้มั้ย\r\n    ");
+                    text.AddMarkupContent(8, "\r\n        ว่าแต่...แกจำได้มั้ย\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(9, "\r\n\r\n    ");
-                __builder2.OpenComponent<MudText>(10);
-                __builder2.AddComponentParameter(11, "Typo", RuntimeHelpers.TypeCheck<MudBlazor.Typo>(MudBlazor.Typo.body1));
-                __builder2.AddComponentParameter(12, "Align", RuntimeHelpers.TypeCheck<MudBlazor.Align>(MudBlazor.Align.Center));
-                __builder2.AddComponentParameter(13, "Class", "pb-16");
-                __builder2.AddAttribute(14, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(9, "\r\n\r\n    ");
+                stack.OpenComponent<MudText>(10);
+                stack.AddComponentParameter(11, "Typo", Typo.body1);
+                stack.AddComponentParameter(12, "Align", Align.Center);
+                stack.AddComponentParameter(13, "Class", "pb-16");
+                stack.AddAttribute(14, "ChildContent", (RenderFragment)(text =>
                 {
-                    __builder3.AddMarkupContent(15, "\r\n        ก้าวมานานแค่ไหนแล้ว <br>\r\n        กับเส้นทางนี้\r\n    ");
+                    text.AddMarkupContent(15, "\r\n        ก้าวมานานแค่ไหนแล้ว <br>\r\n        กับเส้นทางนี้\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(16, "\r\n\r\n    ");
-                __builder2.OpenComponent<MudButton>(17);
-                __builder2.AddComponentParameter(18, "Class", "rounded-xl");
-                __builder2.AddComponentParameter(19, "Variant", RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                __builder2.AddComponentParameter(20, "Color", RuntimeHelpers.TypeCheck<MudBlazor.Color>(MudBlazor.Color.Secondary));
-                __builder2.AddComponentParameter(21, "Size", RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Large));
-                __builder2.AddComponentParameter(22, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, GoToNextStepAsync));
-                __builder2.AddAttribute(23, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(16, "\r\n\r\n    ");
+                stack.OpenComponent<MudButton>(17);
+                stack.AddComponentParameter(18, "Class", "rounded-xl");
+                stack.AddComponentParameter(19, "Variant", Variant.Filled);
+                stack.AddComponentParameter(20, "Color", Color.Secondary);
+                stack.AddComponentParameter(21, "Size", Size.Large);
+                stack.AddComponentParameter(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, GoToNextStepAsync));
+                stack.AddAttribute(23, "ChildContent", (RenderFragment)(button =>
                 {
-                    __builder3.AddMarkupContent(24, "\r\n        จำได้\r\n    ");
+                    button.AddMarkupContent(24, "\r\n        จำได้\r\n    ");
                 }));
-                __builder2.CloseComponent();
-                __builder2.AddMarkupContent(25, "\r\n    ");
-                __builder2.OpenComponent<MudButton>(26);
-                __builder2.AddComponentParameter(27, "Class", "rounded-xl");
-                __builder2.AddComponentParameter(28, "Variant", RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                __builder2.AddComponentParameter(29, "Color", RuntimeHelpers.TypeCheck<MudBlazor.Color>(MudBlazor.Color.Secondary));
-                __builder2.AddComponentParameter(30, "Size", RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Large));
-                __builder2.AddComponentParameter(31, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, GoToNextStepAsync));
-                __builder2.AddAttribute(32, "ChildContent", (RenderFragment)(__builder3 =>
+                stack.CloseComponent();
+                stack.AddMarkupContent(25, "\r\n    ");
+                stack.OpenComponent<MudButton>(26);
+                stack.AddComponentParameter(27, "Class", "rounded-xl");
+                stack.AddComponentParameter(28, "Variant", Variant.Filled);
+                stack.AddComponentParameter(29, "Color", Color.Secondary);
+                stack.AddComponentParameter(30, "Size", Size.Large);
+                stack.AddComponentParameter(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, GoToNextStepAsync));
+                stack.AddAttribute(32, "ChildContent", (RenderFragment)(button =>
                 {
-                    __builder3.AddMarkupContent(33, "\r\n        จำไม่ได้\r\n    ");
+                    button.AddMarkupContent(33, "\r\n        จำไม่ได้\r\n    ");
                 }));
-                __builder2.CloseComponent();
+                stack.CloseComponent();
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
         }
         private async Task NextItemAsync()
         {

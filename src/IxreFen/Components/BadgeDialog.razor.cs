@@ -17,12 +17,12 @@ public class BadgeDialog : ComponentBase
     [Parameter]
     public string SubHeadline { get; set; }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenComponent<MudDialog>(0);
-        __builder.AddComponentParameter(1, "Class", "rounded-xl");
-        __builder.AddComponentParameter(2, "Style", "background-color: #FDF1DF;");
-        __builder.AddAttribute(3, "DialogContent", (RenderFragment)(content =>
+        builder.OpenComponent<MudDialog>(0);
+        builder.AddComponentParameter(1, "Class", "rounded-xl");
+        builder.AddComponentParameter(2, "Style", "background-color: #FDF1DF;");
+        builder.AddAttribute(3, "DialogContent", (RenderFragment)(content =>
         {
             content.OpenComponent<MudStack>(4);
             content.AddComponentParameter(5, "Class", "pb-16");
@@ -60,6 +60,6 @@ public class BadgeDialog : ComponentBase
             }));
             content.CloseComponent();
         }));
-        __builder.CloseComponent();
+        builder.CloseComponent();
     }
 }

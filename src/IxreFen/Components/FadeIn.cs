@@ -10,15 +10,15 @@ public class FadeIn : ComponentBase
 
     string animation = "", duration = "", delay = "";
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "data-aos", animation);
-        __builder.AddAttribute(2, "data-aos-duration", duration);
-        __builder.AddAttribute(3, "data-aos-delay", delay);
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "data-aos", animation);
+        builder.AddAttribute(2, "data-aos-duration", duration);
+        builder.AddAttribute(3, "data-aos-delay", delay);
 
-        __builder.AddContent(4, ChildContent);
-        __builder.CloseElement();
+        builder.AddContent(4, ChildContent);
+        builder.CloseElement();
     }
 
     protected override async Task OnParametersSetAsync()

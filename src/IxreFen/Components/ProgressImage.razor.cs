@@ -26,18 +26,18 @@ public class ProgressImage : ComponentBase
 
     protected double ProgressWidth => Math.Max(0, Math.Min(100, (Current - Min) / (Max - Min) * 100));
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "class", "progress-bar");
-        __builder.AddAttribute(2, "style", "position: relative; width: 100%; height: " + MaxHeightPx + "; overflow: hidden;");
-        __builder.OpenElement(3, "div");
-        __builder.AddAttribute(4, "style", "height: 100%;");
-        __builder.OpenElement(5, "img");
-        __builder.AddAttribute(6, "src", GifSource);
-        __builder.AddAttribute(7, "style", "position:absolute; left: " + ProgressWidth + "%; width: 50px; height: auto; display: block;");
-        __builder.CloseElement();
-        __builder.CloseElement();
-        __builder.CloseElement();
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "class", "progress-bar");
+        builder.AddAttribute(2, "style", "position: relative; width: 100%; height: " + MaxHeightPx + "; overflow: hidden;");
+        builder.OpenElement(3, "div");
+        builder.AddAttribute(4, "style", "height: 100%;");
+        builder.OpenElement(5, "img");
+        builder.AddAttribute(6, "src", GifSource);
+        builder.AddAttribute(7, "style", "position:absolute; left: " + ProgressWidth + "%; width: 50px; height: auto; display: block;");
+        builder.CloseElement();
+        builder.CloseElement();
+        builder.CloseElement();
     }
 }
