@@ -27,8 +27,8 @@ public partial class Surveys : Journey
         var rank = UserState.SelfCompassionScore <= 2.49 ? "Low" :
                    UserState.SelfCompassionScore <= 3.49 ? "Medium" :
                      "High";
-        var souls = Soles.SoleList.Where(x => x.Rank == rank).ToList();
-        UserState.Soles = souls[(new Random()).Next(0, souls.Count)];
+        var soles = Soles.SoleList.Where(x => x.Rank == rank).ToList();
+        UserState.Soles = soles[new Random().Next(0, soles.Count)];
         (string subScale, double subScaleScore) = GetSubScaleScore();
         UserState.SubScale = subScale;
         UserState.SubScaleScore = subScaleScore;
@@ -38,22 +38,22 @@ public partial class Surveys : Journey
     private double GetSelfCompassionScore()
     {
         var selfKindness = new[] { UserState.Surveys[0].GetScore(), UserState.Surveys[8].GetScore(), UserState.Surveys[14].GetScore() }.Where(x=>x>0).Average();
-        var selfJudgement = new[] { UserState.Surveys[2].GetScore(), UserState.Surveys[6].GetScore(), UserState.Surveys[11].GetScore() }.Where(x => x > 0).Average(); ;
-        var commonHumanity = new[] { UserState.Surveys[3].GetScore(), UserState.Surveys[7].GetScore(), UserState.Surveys[12].GetScore() }.Where(x => x > 0).Average(); ;
+        var selfJudgement = new[] { UserState.Surveys[2].GetScore(), UserState.Surveys[6].GetScore(), UserState.Surveys[11].GetScore() }.Where(x => x > 0).Average();
+        var commonHumanity = new[] { UserState.Surveys[3].GetScore(), UserState.Surveys[7].GetScore(), UserState.Surveys[12].GetScore() }.Where(x => x > 0).Average();
         var mindfulness = new[] { UserState.Surveys[1].GetScore(), UserState.Surveys[9].GetScore(), UserState.Surveys[15].GetScore() }.Where(x => x > 0).Average();
-        var time = new[] { UserState.Surveys[5].GetScore(), UserState.Surveys[10].GetScore(), UserState.Surveys[16].GetScore() }.Where(x => x > 0).Average(); ;
-        var isolation = new[] { UserState.Surveys[4].GetScore(), UserState.Surveys[13].GetScore() }.Where(x => x > 0).Average(); ;
-        return new[] { selfKindness, selfJudgement, commonHumanity, mindfulness, time, isolation }.Sum() / 6; ;
+        var overIdentification = new[] { UserState.Surveys[5].GetScore(), UserState.Surveys[10].GetScore(), UserState.Surveys[16].GetScore() }.Where(x => x > 0).Average();
+        var isolation = new[] { UserState.Surveys[4].GetScore(), UserState.Surveys[13].GetScore() }.Where(x => x > 0).Average();
+        return new[] { selfKindness, selfJudgement, commonHumanity, mindfulness, overIdentification, isolation }.Sum() / 6;
     }
 
     private (string, double) GetSubScaleScore()
     {
         var selfKindness = new[] { UserState.Surveys[0].GetScoreDesc(), UserState.Surveys[8].GetScoreDesc(), UserState.Surveys[14].GetScoreDesc() }.Where(x => x > 0).Average();
-        var selfJudgement = new[] { UserState.Surveys[2].GetScoreDesc(), UserState.Surveys[6].GetScoreDesc(), UserState.Surveys[11].GetScoreDesc() }.Where(x => x > 0).Average(); ;
-        var commonHumanity = new[] { UserState.Surveys[3].GetScoreDesc(), UserState.Surveys[7].GetScoreDesc(), UserState.Surveys[12].GetScoreDesc() }.Where(x => x > 0).Average(); ;
+        var selfJudgement = new[] { UserState.Surveys[2].GetScoreDesc(), UserState.Surveys[6].GetScoreDesc(), UserState.Surveys[11].GetScoreDesc() }.Where(x => x > 0).Average();
+        var commonHumanity = new[] { UserState.Surveys[3].GetScoreDesc(), UserState.Surveys[7].GetScoreDesc(), UserState.Surveys[12].GetScoreDesc() }.Where(x => x > 0).Average();
         var mindfulness = new[] { UserState.Surveys[1].GetScoreDesc(), UserState.Surveys[9].GetScoreDesc(), UserState.Surveys[15].GetScoreDesc() }.Where(x => x > 0).Average();
-        var time = new[] { UserState.Surveys[5].GetScoreDesc(), UserState.Surveys[10].GetScoreDesc(), UserState.Surveys[16].GetScoreDesc() }.Where(x => x > 0).Average(); ;
-        var isolation = new[] { UserState.Surveys[4].GetScoreDesc(), UserState.Surveys[13].GetScoreDesc() }.Where(x => x > 0).Average(); ;
+        var overIdentification = new[] { UserState.Surveys[5].GetScoreDesc(), UserState.Surveys[10].GetScoreDesc(), UserState.Surveys[16].GetScoreDesc() }.Where(x => x > 0).Average();
+        var isolation = new[] { UserState.Surveys[4].GetScoreDesc(), UserState.Surveys[13].GetScoreDesc() }.Where(x => x > 0).Average();
 
 
         var groupState = new[] {
@@ -62,7 +62,7 @@ public partial class Surveys : Journey
             (Name: "Common Humanity",Value: commonHumanity ),
             (Name: "Isolation",Value: isolation ),
             (Name: "Mindfulness",Value: mindfulness ),
-            (Name: "Over-Identification",Value: time ),};
+            (Name: "Over-Identification",Value: overIdentification ),};
         return groupState.FirstOrDefault(x => x.Value == groupState.Max(b => b.Value));
     }
 

@@ -25,12 +25,10 @@ namespace IxreFen.Pages {
 ";
 
         protected override void BuildRenderTree(RenderTreeBuilder builder) {
-            var col = "";
-
             builder.AddMarkupContent(0, PageStyle);
 
             builder.OpenComponent<MudStack>(1);
-            builder.AddAttribute(2, "Class", col);
+            builder.AddAttribute(2, "Class", "");
             builder.AddAttribute(3, "ChildContent", (RenderFragment)(stack => {
                 AddText(stack, 10, Typo.h6, Color.Secondary,
                     "<strong>เป็นนักเรียนใครว่าง่าย</strong>");

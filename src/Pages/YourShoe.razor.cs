@@ -16,7 +16,7 @@ namespace IxreFen.Pages
         private int SelectedIxneza = 1;
         private int SelectedSize = 100; // Track selected size (by percentage)
 
-        public int ImageWidth { get; set; } = 300;
+        public int ImageWidth { get; set; } = maxWidth;
 
         private static Random random = new Random();
 
@@ -89,7 +89,7 @@ namespace IxreFen.Pages
                 header.AddAttribute(6, "Src", UserState.ShoeImage);
                 header.AddAttribute(7, "Alt", "Placeholder");
                 header.AddAttribute(8, "Style", GetImageStyle());
-                header.AddAttribute(9, "Width", (int?)ImageWidth);
+                header.AddAttribute(9, "Width", ImageWidth);
                 header.AddAttribute(10, "Class", "pb-4 align-self-center");
                 header.CloseComponent();
             }));
@@ -170,8 +170,8 @@ namespace IxreFen.Pages
             AddSectionTitle(builder, 10, "เลือกชุด", "pt-4");
             AddGrid(builder, 11, grid =>
             {
-                AddTile(grid, 0, IsSelectedClosting(Clothing.pants), EventCallback.Factory.Create<MouseEventArgs>(this, () => UpdateClothing(Clothing.pants)), Text("กางเกง"));
-                AddTile(grid, 1, IsSelectedClosting(Clothing.skirt), EventCallback.Factory.Create<MouseEventArgs>(this, () => UpdateClothing(Clothing.skirt)), Text("กระโปรง"));
+                AddTile(grid, 0, IsSelectedClothing(Clothing.pants), EventCallback.Factory.Create<MouseEventArgs>(this, () => UpdateClothing(Clothing.pants)), Text("กางเกง"));
+                AddTile(grid, 1, IsSelectedClothing(Clothing.skirt), EventCallback.Factory.Create<MouseEventArgs>(this, () => UpdateClothing(Clothing.skirt)), Text("กระโปรง"));
             });
 
             AddSectionTitle(builder, 12, "คำอุทานติดปาก..", "pt-4");
@@ -281,7 +281,7 @@ namespace IxreFen.Pages
 
         }
 
-        public string IsSelectedClosting(Clothing x)
+        public string IsSelectedClothing(Clothing x)
         {
             return UserState.Clothing == x.ToString() ? $"{tile} highlight" : tile;
 

@@ -28,7 +28,7 @@ public class YourSoles : Journey
             "</style>\n\n");
 
         builder.OpenComponent<MudStack>(1);
-        builder.AddComponentParameter(2, "Justify", (Justify?)Justify.Center);
+        builder.AddComponentParameter(2, "Justify", Justify.Center);
         builder.AddComponentParameter(3, "ChildContent", (RenderFragment)(stack =>
         {
             stack.OpenComponent<MudCarousel<object>>(4);

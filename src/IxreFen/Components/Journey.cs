@@ -90,7 +90,7 @@ namespace IxreFen.Components
         {
             if (UserState.CurrentStageIndex >= 0 && UserState.CurrentStageIndex < NavigationConfig.Journeys.Length)
             {
-                await UserStateService.SaveAsync(UserState); ;
+                await UserStateService.SaveAsync(UserState);
                 NavigateToCurrentStep();
             }
             else

@@ -20,9 +20,9 @@ namespace IxreFen.Extensions
         public static List<string> GetAllDescriptions<T>() where T : Enum
         {
             var descriptions = new List<string>();
-            foreach (object item in Enum.GetValues(typeof(T)))
+            foreach (Enum item in Enum.GetValues(typeof(T)))
             {
-                descriptions.Add(GetDescription((Enum)item));
+                descriptions.Add(GetDescription(item));
             }
             return descriptions;
         }
