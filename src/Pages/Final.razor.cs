@@ -16,8 +16,6 @@ namespace IxreFen.Pages
     {
         [Inject] private IDialogService DialogService { get; set; }
 
-        [Inject] IJSRuntime JSRuntime { get; set; }
-
         [Inject] private HttpClient Http { get; set; }
         private string url;
         private string posterBase64;
@@ -247,7 +245,7 @@ namespace IxreFen.Pages
                 if (!string.IsNullOrWhiteSpace(posterBase64))
                 {
                     longPressReady = true;
-                    await JSRuntime.InvokeVoidAsync("setupLongPressToSaveImage", "img-result", posterBase64);
+                    await JsRuntime.InvokeVoidAsync("setupLongPressToSaveImage", "img-result", posterBase64);
                 }
             }
         }
@@ -256,7 +254,7 @@ namespace IxreFen.Pages
         {
             if (!string.IsNullOrWhiteSpace(posterBase64))
             {
-                await JSRuntime.InvokeVoidAsync("saveImageToFile", posterBase64);
+                await JsRuntime.InvokeVoidAsync("saveImageToFile", posterBase64);
             }
         }
 

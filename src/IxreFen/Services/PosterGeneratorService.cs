@@ -14,17 +14,17 @@ namespace IxreFen.Services
         public byte[] CreatePoster(PosterAsset posterAsset)
         {
             using var background = Image.Load<Rgba32>(posterAsset.Background);
-            using var overlay    = Image.Load<Rgba32>(posterAsset.Soles);
-            DrawImage(background, overlay);
+            using var soles      = Image.Load<Rgba32>(posterAsset.Soles);
+            DrawSoles(background, soles);
 
-            using var overlay1   = Image.Load<Rgba32>(posterAsset.Badge1);
-            DrawImage2(background, overlay1);
+            using var badge1     = Image.Load<Rgba32>(posterAsset.Badge1);
+            DrawBadge1(background, badge1);
 
-            using var overlay2   = Image.Load<Rgba32>(posterAsset.Badge2);
-            DrawImage3(background, overlay2);
+            using var badge2     = Image.Load<Rgba32>(posterAsset.Badge2);
+            DrawBadge2(background, badge2);
 
-            using var overlay3   = Image.Load<Rgba32>(posterAsset.Badge3);
-            DrawImage4(background, overlay3);
+            using var badge3     = Image.Load<Rgba32>(posterAsset.Badge3);
+            DrawBadge3(background, badge3);
             
             try
             {
@@ -45,7 +45,7 @@ namespace IxreFen.Services
             return ms.ToArray();
         }
 
-        private static void DrawHeadText(PosterAsset posterAsset, Image<Rgba32> background, Font font40, SixLabors.ImageSharp.PixelFormats.Rgba32 textColorGreen, SixLabors.ImageSharp.PixelFormats.Rgba32 textColorBlack)
+        private static void DrawHeadText(PosterAsset posterAsset, Image<Rgba32> background, Font font40, Rgba32 textColorGreen, Rgba32 textColorBlack)
         {
             var nameText  = posterAsset.UserState.NickName + " ";
             var stepsText = $"ก้าวมาแล้วกว่า {posterAsset.UserState.Steps} วัน";
@@ -76,7 +76,7 @@ namespace IxreFen.Services
                 position2));
         }
 
-        private static void DrawImage(Image<Rgba32> background , Image<Rgba32> overlay)
+        private static void DrawSoles(Image<Rgba32> background , Image<Rgba32> overlay)
         {
             var posX = 0;
             var posY = 250;
@@ -86,7 +86,7 @@ namespace IxreFen.Services
             background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
         }
         
-        private static void DrawImage2(Image<Rgba32> background , Image<Rgba32> overlay)
+        private static void DrawBadge1(Image<Rgba32> background , Image<Rgba32> overlay)
         {
             var posX = 60;
             var posY = 1320;
@@ -95,7 +95,7 @@ namespace IxreFen.Services
             background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
         }
         
-        private static void DrawImage3(Image<Rgba32> background , Image<Rgba32> overlay)
+        private static void DrawBadge2(Image<Rgba32> background , Image<Rgba32> overlay)
         {
             var posX = 390;
             var posY = 1320;
@@ -104,7 +104,7 @@ namespace IxreFen.Services
             background.Mutate(x => x.DrawImage(overlay, new Point(posX, posY), 1f)); // Top-left position and opacity
         }
         
-        private static void DrawImage4(Image<Rgba32> background , Image<Rgba32> overlay)
+        private static void DrawBadge3(Image<Rgba32> background , Image<Rgba32> overlay)
         {
             var posX = 720;
             var posY = 1320;
