@@ -1,5 +1,3 @@
-using System.Net.NetworkInformation;
-
 namespace IxreFen.Models
 {
     public class Survey

@@ -1,8 +1,6 @@
 using IxreFen.References;
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.WebSockets;
 
 namespace IxreFen.Models
 {

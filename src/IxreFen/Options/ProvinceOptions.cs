@@ -1,5 +1,3 @@
-using System.Net.Http;
-
 namespace IxreFen.Options
 {
     public class Province
