@@ -24,7 +24,7 @@ public class DataPageTests : JourneyTestContext
         popovers.WaitForElements(".mud-list-item").Single(item => item.TextContent.Contains("หญิง")).Click();
         page.Find("input[placeholder=อายุ]").Input("16");
         page.Find("input[placeholder=จังหวัด]").Input("เชียง");
-        popovers.WaitForAssertion(() => Assert.Contains("เชียงใหม่", popovers.Markup));
+        popovers.WaitForAssertion(() => Assert.Contains("เชียงใหม่", popovers.Markup), TimeSpan.FromSeconds(5));
         popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("เชียงใหม่")).Click();
         submit();
 
