@@ -1,4 +1,3 @@
-using System.Web;
 using IxreFen.Models;
 using SixLabors.Fonts;
 using SixLabors.ImageSharp;
@@ -57,23 +56,22 @@ namespace IxreFen.Services
             var posY     = 100;
             var nameWidth = measure.Width;
             var posStepX = posNameX + nameWidth;
-            var posStepY = posY;
             
             // Draw text on image
-            var position1 = new PointF(posNameX, posY); // X, Y position
-            var position2 = new PointF(posStepX, posStepY ); 
+            var namePosition = new PointF(posNameX, posY); // X, Y position
+            var stepsPosition = new PointF(posStepX, posY); 
 
             background.Mutate(x => x.DrawText(
                 nameText,
                 font40,
                 textColorGreen,
-                position1));
+                namePosition));
             
             background.Mutate(x => x.DrawText(
                 stepsText,
                 font40,
                 textColorBlack,
-                position2));
+                stepsPosition));
         }
 
         private static void DrawSoles(Image<Rgba32> background , Image<Rgba32> overlay)
